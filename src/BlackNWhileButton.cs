@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class BlackNWhileButton : MonoBehaviour {
-	private DragOnMenu2 drag;
+	private Drag drag;
 	private SpriteRenderer sr;
 	// Use this for initialization
 	void Awake () {
