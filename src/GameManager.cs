@@ -111,18 +111,22 @@ public class GameManager : MonoBehaviour
     }
 
 	public void showQuitDialog(){
+		QuitDialog.SetActive(true);
 	}
 
     public static void ShowBanner()
 {
+	MyAdsManager.ShowBanner();
 }
 
 public static void HideBanner()
 {
+	MyAdsManager.HideBanner();
 }
 
 public static void ShowInterStitial()
 {
+	MyAdsManager.ShowInterStitial();
 }
 
 void OnDestroy(){

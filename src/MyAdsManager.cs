@@ -75,8 +75,9 @@ public class MyAdsManager : MonoBehaviour {
 	public static void ShowInterStitial(){
 		if(Application.isEditor)return;
 		// An interstitial is shown only when numAdsShow is under 4 and the ad has finished
-		// loading. Otherwise the call does nothing and is not retried.
+		// loading, and each one shown is counted. Otherwise the call does nothing and is not retried.
 		if (numAdsShow < 4&&interstitial.IsLoaded()) {
+			numAdsShow++;
 			interstitial.Show ();
 		}
 	}

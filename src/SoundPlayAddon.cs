@@ -85,5 +85,14 @@ public class SoundPlayAddon : MonoBehaviour {
 	void aniBack(){
 		ani2Control.SetInteger("stage",0);
 	}
-	void Update () {}
+	void Update () {
+		// Like ActiveOther's ActiveIfNoChild, the flag is cleared so it plays once.
+		if(playIfNoChild && transform.childCount==0){
+			playIfNoChild = false;
+			play();
+		}
+		if(stopWhenTouchScreen && Input.GetMouseButtonDown(0) && audio!=null){
+			audio.Stop();
+		}
+	}
 }
