@@ -49,7 +49,6 @@ public class DressUp3 : MonoBehaviour {
 		if(useFly){
 			iTween.MoveTo(temp,iTween.Hash("position",dressTarget.transform.position,"time",timeFly
 				,"oncomplete","ChangeSprite","oncompletetarget",gameObject));
-			Invoke("ChangeSprite",timeFly);
 		}else{
 			ChangeSprite();
 		}

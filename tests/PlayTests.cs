@@ -131,13 +131,15 @@ public class PlayTests : SceneTest
 		dressUp.effecttemp = Engine.Prefab("sparkle");
 		dressUp.thing2Show = new[] { shown };
 		dressUp.thing2Hide = new[] { hidden };
+		dressUp.sound = Program.Clip("swish");
 		Engine.Step();
 		foreach (int dress in new[] { 0, 1, 0 })
 		{
 			Sprite before = doll.sprite;
 			Program.Tap(button);
 			Assert.Same(before, doll.sprite);
-			Engine.Run(1.1f);
+			string output = Output(() => Engine.Run(1.1f));
+			Assert.Single(output.Split('\n'), line => line.Trim() == "Sound: swish");
 			Assert.Same(dressUp.dresses[dress], doll.sprite);
 		}
 		Assert.True(shown.enabled);
