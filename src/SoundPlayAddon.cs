@@ -36,7 +36,8 @@ public class SoundPlayAddon : MonoBehaviour {
 
 	void OnDestroy(){
 		if(playOnDel){
-			play();
+			// An Invoke would be cancelled with this object, so the sound plays at once.
+			doAction();
 		}
 	}
 

@@ -75,6 +75,13 @@ public class SoundTests : SceneTest
 		Engine.Run(1);
 		Assert.Equal(0, first.GetInteger("stage"));
 		Assert.Equal(0, second.GetInteger("stage"));
+
+		var gone = new GameObject("gone").AddComponent<SoundPlayAddon>();
+		gone.mode = SoundPlayAddon.PLAYMODE.GOOD;
+		gone.playOnStart = false;
+		gone.playOnDel = true;
+		Engine.Step();
+		Assert.Contains("Sound: good", Output(() => { Object.Destroy(gone.gameObject); Engine.Step(); }));
 	}
 
 	[Fact]
