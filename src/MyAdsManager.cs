@@ -85,6 +85,7 @@ public class MyAdsManager : MonoBehaviour {
 	public void HandleInterstitialClosed(object sender, EventArgs args)
 	{
 		//在结束的那一面重新装一个新的
+		interstitial.Destroy();
 		interstitial = new InterstitialAd(INTERSTITITALID);
 		// The handler is attached to each new ad, so closing that ad loads the next one in turn.
 		interstitial.OnAdClosed += HandleInterstitialClosed;

@@ -1,6 +1,7 @@
 // Stand-in for the Google Mobile Ads plug-in (GoogleMobileAds.Api): no ad network can be had here.
 // LoadAd marks an ad loaded; the banner's Show and Hide print a line; an interstitial that is shown
-// prints a line and is closed at once: it is no longer loaded and OnAdClosed is raised.
+// prints a line and is closed at once: it is no longer loaded and OnAdClosed is raised. Destroy
+// unloads an interstitial and drops its handlers.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -31,6 +32,7 @@ namespace GoogleMobileAds.Api
 		public InterstitialAd(string adUnitId) { }
 		public void LoadAd(AdRequest request) { loaded = true; }
 		public bool IsLoaded() { return loaded; }
+		public void Destroy() { loaded = false; OnAdClosed = null; }
 
 		public void Show()
 		{
