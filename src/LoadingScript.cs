@@ -68,7 +68,7 @@ public class LoadingScript : MonoBehaviour {
 	public void startCaseone(){
 			canvasPause.SetActive(true);
 			// For example, loadTime 5 gives speed 0.4.
-			float animationShow= ((float)2)/loadTime;
+			float animationShow= 2f/loadTime;
 			Debug.Log("animationShow "+ animationShow);
 			GameObject.Find("panel").GetComponent<Animator>().speed =animationShow;
 			
@@ -110,8 +110,7 @@ public class LoadingScript : MonoBehaviour {
 	
 	void docase2(){
 			
-			float animationShow= ((float)2)/loadTime;
-			GameObject.Find("panel").GetComponent<Animator>().speed =animationShow;
+			GameObject.Find("panel").GetComponent<Animator>().speed =2f/loadTime;
 			
 			GameObject.Find("panel").GetComponent<Animator>().enabled =true;
 				doLoadingCount();

@@ -41,8 +41,7 @@ public class MyAdsManager : MonoBehaviour {
 
 		interstitial = new InterstitialAd (INTERSTITITALID);
 		interstitial.OnAdClosed += HandleInterstitialClosed;
-		AdRequest request2 = new AdRequest.Builder ().Build ();
-		interstitial.LoadAd (request2);
+		interstitial.LoadAd (new AdRequest.Builder ().Build ());
 	}
 	
 
@@ -89,8 +88,7 @@ public class MyAdsManager : MonoBehaviour {
 		interstitial = new InterstitialAd(INTERSTITITALID);
 		// The handler is attached to each new ad, so closing that ad loads the next one in turn.
 		interstitial.OnAdClosed += HandleInterstitialClosed;
-		AdRequest request2 = new AdRequest.Builder().Build();
-		interstitial.LoadAd(request2);
+		interstitial.LoadAd(new AdRequest.Builder().Build());
 		Debug.Log ("close called");
 	}
 	void OnDestroy(){

@@ -56,8 +56,7 @@ public class nextScene : MonoBehaviour {
 		yield return new WaitForSeconds(DelayTime);
 		iTween.ScaleTo(gameObject,iTween.Hash("scale",Vector3.one*1.2f,"time",1,"looptype",iTween.LoopType.pingPong));
 		yield return new WaitForSeconds(1);
-		GameObject[] temp = GameObject.FindGameObjectsWithTag ("par");
-		foreach(GameObject g in temp){
+		foreach(GameObject g in GameObject.FindGameObjectsWithTag ("par")){
 			Destroy(g);
 		}
 		foreach(GameObject g in thing2Destroy){
