@@ -18,7 +18,7 @@ public class GameManager : MonoBehaviour
 	public GameObject QuitDialog;
 	
 	static AudioClip[] Au_good_temp;
-    static AudioClip[] Au_bad_temp;
+    static AudioClip[] Au_dressUp_temp;
 	
 	static float soundLength;
 
@@ -50,7 +50,7 @@ public class GameManager : MonoBehaviour
 	void Start () {
 		myAu = GetComponent<AudioSource>();
 		
-		Au_bad_temp = Au_dressUp;
+		Au_dressUp_temp = Au_dressUp;
 		Au_good_temp = Au_good;
 		
 		
@@ -88,7 +88,7 @@ public class GameManager : MonoBehaviour
 	
 	public static void PlayDressUp(){
 		
-		AudioClip au =Au_bad_temp[UnityEngine.Random.Range(0, Au_bad_temp.Length)];
+		AudioClip au =Au_dressUp_temp[UnityEngine.Random.Range(0, Au_dressUp_temp.Length)];
 		AudioSource.PlayClipAtPoint(au,Vector3.zero);
 		
 
