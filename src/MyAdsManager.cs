@@ -7,7 +7,7 @@ public class MyAdsManager : MonoBehaviour {
 	static BannerView bannerView;
 	static AdRequest request;
 	static string BANNERID = "ca-app-pub-XXXXXXXXXXXXXXXX/BANNER_UNIT_ID";
-	static string INTERSTITITALID = "ca-app-pub-XXXXXXXXXXXXXXXX/INTERSTITIAL_UNIT_ID";
+	static string INTERSTITIALID = "ca-app-pub-XXXXXXXXXXXXXXXX/INTERSTITIAL_UNIT_ID";
 	public static InterstitialAd interstitial;
 
 	
@@ -39,7 +39,7 @@ public class MyAdsManager : MonoBehaviour {
 		request = new AdRequest.Builder ().Build ();
 		bannerView.LoadAd (request);
 
-		interstitial = new InterstitialAd (INTERSTITITALID);
+		interstitial = new InterstitialAd (INTERSTITIALID);
 		interstitial.OnAdClosed += HandleInterstitialClosed;
 		interstitial.LoadAd (new AdRequest.Builder ().Build ());
 	}
@@ -85,7 +85,7 @@ public class MyAdsManager : MonoBehaviour {
 	{
 		//在结束的那一面重新装一个新的
 		interstitial.Destroy();
-		interstitial = new InterstitialAd(INTERSTITITALID);
+		interstitial = new InterstitialAd(INTERSTITIALID);
 		// The handler is attached to each new ad, so closing that ad loads the next one in turn.
 		interstitial.OnAdClosed += HandleInterstitialClosed;
 		interstitial.LoadAd(new AdRequest.Builder().Build());

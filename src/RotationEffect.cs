@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class RotationEffect : MonoBehaviour {
-	private Vector3 startRotaion;
+	private Vector3 startRotation;
 	public Vector3 targetRotation;
 	public float time;
 	public float delay;

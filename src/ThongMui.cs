@@ -1,10 +1,10 @@
 using UnityEngine;
 
 public class ThongMui : MonoBehaviour {
-    Vector3 startS;
+    Vector3 startScale;
     // Use this for initialization
     void Start () {
-        startS = transform.localScale;
+        startScale = transform.localScale;
     }
 	
 	// Update is called once per frame
@@ -14,11 +14,11 @@ public class ThongMui : MonoBehaviour {
     void OnMouseDown()
     {
         // Shrinks to two thirds while pressed, e.g. scale 3 becomes 2; release restores it.
-        transform.localScale = startS*2/3;
+        transform.localScale = startScale*2/3;
     }
 
     void OnMouseUp()
     {
-        transform.localScale = startS;
+        transform.localScale = startScale;
     }
 }
